@@ -88,9 +88,9 @@ namespace ColorRegionViewer
 		#region Public Methods (not part of test)
 		public void UpdateMeasuredColorRegionObjects(ColorRegionWeightedObjectArrayList arrayObj)
 		{
-			// Clears the list it held before taking the new one, so anyone still holding that old
-			// list sees it emptied.
-			if ((m_measuredColorRegionObjects != null) && (m_measuredColorRegionObjects.GetArrayList() != null))
+			// Clears the list it held before taking a different one, so anyone still holding that old
+			// list sees it emptied; the same list handed in again is kept as it is.
+			if ((m_measuredColorRegionObjects != null) && (m_measuredColorRegionObjects != arrayObj) && (m_measuredColorRegionObjects.GetArrayList() != null))
 			{
 				m_measuredColorRegionObjects.GetArrayList().Clear();
 			}

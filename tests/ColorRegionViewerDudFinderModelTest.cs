@@ -43,6 +43,12 @@ namespace ColorRegionViewer
 
 			Assert.AreEqual(0, old.GetArrayList().Count);
 			Assert.IsFalse(finder.DoesDudExist());
+
+			ColorRegionWeightedObjectArrayList same = Regions(false, true);
+			finder.UpdateMeasuredColorRegionObjects(same);
+			finder.UpdateMeasuredColorRegionObjects(same);
+			Assert.AreEqual(2, same.GetArrayList().Count);
+			Assert.AreEqual(1, finder.GetNextDudIndex(0));
 		}
 
 		private static ColorRegionWeightedObjectArrayList Regions(params bool[] duds)
