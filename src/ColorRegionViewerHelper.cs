@@ -28,16 +28,16 @@ namespace ColorRegionViewer
 		#region IColorBarRegionViewerModel
 		public ColorRegionWeightedObjectArrayList ConvertExpectedToColorRegionWeightedObjectArrayList(IColorBarSegment expected, InkWellsInterface wells, ColorData paper, EIllumObs obs, EDensityStatus status, ECalSpaceType calSpace)
 		{
-			ColorRegionWeightedObjectArrayList order = new ColorRegionWeightedObjectArrayList();
+			ColorRegionWeightedObjectArrayList regions = new ColorRegionWeightedObjectArrayList();
 			ArrayList expectedPatches = expected.Patches;
 			for (int index = 0; index < expectedPatches.Count; index++)
 			{
 				Patch expectedPatch = (Patch)expectedPatches[index];
 				ColorData colorData = m_patchUtility.GetPatchColorData(expectedPatch, wells, paper, obs, status, calSpace);
 				// Expected regions are never flagged as duds.
-				order.Add(CreateColorRegionWeightedObject(colorData, expectedPatch.WidthMM, false));
+				regions.Add(CreateColorRegionWeightedObject(colorData, expectedPatch.WidthMM, false));
 			}
-			return order;
+			return regions;
 		}
 		/// <summary>
 		/// Lays out measured patches in expected-patch order, filling unmeasured patches with
@@ -51,7 +51,7 @@ namespace ColorRegionViewer
 			{
 				throw new System.ApplicationException(ResourceBundleColorRegionViewer.GetResourceBundle().GetString("There were more measured patches then expected."));
 			}
-			ColorRegionWeightedObjectArrayList order = new ColorRegionWeightedObjectArrayList();
+			ColorRegionWeightedObjectArrayList regions = new ColorRegionWeightedObjectArrayList();
 			ArrayList expectedPatches = expected.Patches;
 			int iLastMeasuredPatchNumber = 0;
 			for (int index = 0; index < expectedPatches.Count; index++)
@@ -69,24 +69,24 @@ namespace ColorRegionViewer
 						Patch expectedPatch = expectedPatches[iLastMeasuredPatchNumber] as Patch;
 						if (expectedPatch != null)  // Just a cast protector.
 						{
-							AddWhiteSpace(order, expectedPatch.PatchNumber, patchMeasured.PatchNumber, cdEmptySpace, expectedColors);
+							AddWhiteSpace(regions, expectedPatch.PatchNumber, patchMeasured.PatchNumber, cdEmptySpace, expectedColors);
 						}
 					}
 					// Width comes from the expected region of the same number, so measured and
 					// expected regions line up.
-					order.Add(CreateColorRegionWeightedObject(patchMeasured.MeasuredColorData, GetExpectedPatchWidth(expectedColors, patchMeasured.PatchNumber), patchMeasured.IsDud));
+					regions.Add(CreateColorRegionWeightedObject(patchMeasured.MeasuredColorData, GetExpectedPatchWidth(expectedColors, patchMeasured.PatchNumber), patchMeasured.IsDud));
 					iLastMeasuredPatchNumber = patchMeasured.PatchNumber;
 				}
 				else
 				{
 					// This assumes that there are still expected items, and can just fill the rest of the space because, we've verified the Count at the beginning of the method
-					AddWhiteSpace(order, iLastMeasuredPatchNumber + 1, expectedPatches.Count + 1, cdEmptySpace, expectedColors);
+					AddWhiteSpace(regions, iLastMeasuredPatchNumber + 1, expectedPatches.Count + 1, cdEmptySpace, expectedColors);
 					// After the first missing index the rest is filled at once, from the last
 					// measured number up to the expected count.
 					break;
 				}
 			}
-			return order;
+			return regions;
 		}
 		/// <summary>
 		/// Fills patch numbers from the first value inclusive to the second exclusive.
