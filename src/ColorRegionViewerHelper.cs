@@ -91,9 +91,9 @@ namespace ColorRegionViewer
 		/// <summary>
 		/// Fills patch numbers from the first value inclusive to the second exclusive.
 		/// </summary>
-		private void AddWhiteSpace(ColorRegionWeightedObjectArrayList al, int iLastMeasuredPatchNumber, int iNextMeasuredPatchNumber, ColorData cdEmptySpace, ColorRegionWeightedObjectArrayList expectedColors)
+		private void AddWhiteSpace(ColorRegionWeightedObjectArrayList al, int iFirstEmptyPatchNumber, int iNextMeasuredPatchNumber, ColorData cdEmptySpace, ColorRegionWeightedObjectArrayList expectedColors)
 		{
-			for (int index = iLastMeasuredPatchNumber; index < iNextMeasuredPatchNumber; index++)
+			for (int index = iFirstEmptyPatchNumber; index < iNextMeasuredPatchNumber; index++)
 			{
 				AddWhiteSpaceForPatchNumber(al, index, cdEmptySpace, expectedColors);
 			}
