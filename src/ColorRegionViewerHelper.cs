@@ -115,8 +115,7 @@ namespace ColorRegionViewer
 			CIELABCOORD cielabTemp = cielab;
 			CIELCHCOORD cielch = ColorLib.CIELabToCIELCh(ref cielabTemp);
 			DENSITYSTRUCT_NS density = cd.GetDensity();
-			ColorRegionWeightedObject cwoObject = new ColorRegionWeightedObject(dWidth, m_colorUtility.GetDisplayColor(cd), bIsDud, new ColorLabCh(cielab.L, cielab.a, cielab.b, cielch.C, cielch.h), density);
-			return cwoObject;
+			return new ColorRegionWeightedObject(dWidth, m_colorUtility.GetDisplayColor(cd), bIsDud, new ColorLabCh(cielab.L, cielab.a, cielab.b, cielch.C, cielch.h), density);
 		}
 		private static double GetExpectedPatchWidth(XRite.UI.SeriesHolder.Data.IWeightedObjectArrayList expectedColors, int iPatchNumber)
 		{
