@@ -25,7 +25,7 @@ namespace ColorRegionViewer
 			m_colorUtility = colorUtility;
 		}
 
-		#region IColorBarRegionViewerModel
+		#region IColorRegionViewerHelper
 		public ColorRegionWeightedObjectArrayList ConvertExpectedToColorRegionWeightedObjectArrayList(IColorBarSegment expected, InkWellsInterface wells, ColorData paper, EIllumObs obs, EDensityStatus status, ECalSpaceType calSpace)
 		{
 			ColorRegionWeightedObjectArrayList regions = new ColorRegionWeightedObjectArrayList();
